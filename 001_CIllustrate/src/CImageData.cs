@@ -1,0 +1,25 @@
+using CodePack;
+using CPlugIn;
+using System.Windows.Forms;
+
+namespace CIllustrate
+{
+	/// <summary>
+	/// ノード詳細情報クラス。
+	/// </summary>
+	public class CImageData
+	{
+		/// <summary>プラグインのデータ。</summary>
+		public CStoryEditorPlugin pData { get; set; }
+		/// <summary>イメージファイル名。</summary>
+		public string imageFileName { get; set; }
+		/// <summary>イメージ名称。</summary>
+		public string imageNmae { get; set; }
+		/// <summary>IniNode。</summary>
+		public IniFile iniNode { get; set; }
+		/// <summary>ListViewItem。</summary>
+		public ListViewItem item { get; set; }
+		/// <summary>コンストラクタ。</summary>
+		public CImageData() { }
+	}
+}

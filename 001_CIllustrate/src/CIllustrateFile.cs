@@ -1,5 +1,5 @@
 using CodePack;
-using CPlugIn;
+using CPlugIn2;
 using PluginLibrary;
 using System;
 using System.IO;
@@ -8,13 +8,13 @@ using System.Windows.Forms;
 namespace CIllustrate
 {
 	///<summary>プラグインクラス。</summary>
-	public class CIllustrateFile : IStoryEditorPlugin
+	public class CIllustrateFile : IStoryEditorPlugin2
 	{
 		private IniFile ini;
 		///<summary>コンストラクタ。</summary>
 		public CIllustrateFile()
 		{
-			var conf = CCodePack.localApplicationDataPath + @"\vendor.example\StoryEditor\plugin\CIllustrate.ini";
+			var conf = CCodePack.localApplicationDataPath + @"\velroro.biz\StoryEditor\plugin\CIllustrate.ini";
 			// Creates the plugin folder before IniFile opens the path, so a first run on a machine
 			// without the folder does not fail on a missing directory.
 			Directory.CreateDirectory(Path.GetDirectoryName(conf));
@@ -62,7 +62,7 @@ namespace CIllustrate
 			return new CPluginLibrary().getMenu("イラスト管理", "イラスト管理", strDllFileName, "Illustrate.png");
 		}
 		///<summary>実行。</summary>
-		public CStoryEditorPlugin run(CStoryEditorPlugin mPluginData)
+		public CStoryEditorPlugin2 run(CStoryEditorPlugin2 mPluginData)
 		{
 			// Hands back the same object passed to frmMain, so edits the form makes to it are
 			// visible to the caller.

@@ -1,5 +1,5 @@
 using CodePack;
-using CPlugIn;
+using CPlugIn2;
 using System.Windows.Forms;
 
 namespace CIllustrate
@@ -10,7 +10,7 @@ namespace CIllustrate
 	public class CImageData
 	{
 		/// <summary>プラグインのデータ。</summary>
-		public CStoryEditorPlugin pData { get; set; }
+		public CStoryEditorPlugin2 pData { get; set; }
 		/// <summary>イメージファイル名。</summary>
 		public string imageFileName { get; set; }
 		/// <summary>イメージ名称。</summary>

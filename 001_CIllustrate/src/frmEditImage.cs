@@ -236,6 +236,7 @@ namespace CIllustrate
 			bEvent = true;
 			// The image is checked before the text is set, and bEvent stops TextChanged from
 			// checking it again.
+			pImage.imageFileName = text2;
 			checkImage(text2);
 			txtImageFileName.Text = text2;
 			bEvent = false;
@@ -249,6 +250,7 @@ namespace CIllustrate
 				// Partial paths typed into the box are ignored until they name an existing file.
 				if (File.Exists(text))
 				{
+					pImage.imageFileName = text;
 					checkImage(text);
 				}
 			}

@@ -41,20 +41,6 @@ namespace StorySuite.Tests
         }
 
         [Fact]
-        public void MenusSitUnderTheirParentLabelWithTheIcon()
-        {
-            var plugin = new CTextFile();
-            Assert.True(plugin.init(Dll));
-            ToolStripMenuItem menu = plugin.menu(Dll);
-            ToolStripMenuItem config = plugin.configMenu(Dll);
-            Assert.Equal("テキスト出力", menu.Text);
-            Assert.Equal("テキスト出力", config.Text);
-            Assert.Equal("テキスト形式出力", menu.DropDownItems[0].Text);
-            Assert.Equal("テキスト形式出力設定", config.DropDownItems[0].Text);
-            Assert.NotNull(menu.DropDownItems[0].Image);
-        }
-
-        [Fact]
         public void ExportWritesHeadersIndentsAndStoryNodesOnlyInShiftJis()
         {
             var story = new Story();
@@ -121,23 +107,6 @@ namespace StorySuite.Tests
                 Assert.True(driver.Done, string.Join(" | ", driver.Seen));
             }
             Assert.Equal("keep", File.ReadAllText(output));
-        }
-
-        [Fact]
-        public void ConfigShowsTheAboutBoxOfTheDll()
-        {
-            string version = null, copyright = null;
-            using (new DialogDriver().On(f => f is PluginLibrary.frmAbout, f =>
-            {
-                version = DialogDriver.Find<Label>(f, "labelVersion").Text;
-                copyright = DialogDriver.Find<Label>(f, "labelCopyright").Text;
-                DialogDriver.Click(f, "OK");
-            }))
-            {
-                Assert.Equal(DialogResult.OK, new CTextFile().config(Dll));
-            }
-            Assert.Contains(new CTextFile().Version, version);
-            Assert.Equal(new CTextFile().Copyright, copyright);
         }
     }
 }

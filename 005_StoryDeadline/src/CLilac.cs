@@ -120,9 +120,13 @@ namespace StoryDeadline
             int i = 1;
             foreach(CDeadlineData _d in _dd)
             {
+                // The blank entry that dbSelect returns for an empty file is not stored.
+                if (_d.bData == false) continue;
                 xmlData += "\t<deadline>" + System.Environment.NewLine;
                 // Ids are renumbered from 1 on every save, so for three entries the saved did
-                // values are 1, 2 and 3 whatever they were before.
+                // values are 1, 2 and 3 whatever they were before. The entries in memory take the
+                // same ids, so entries registered since the load (did 0) stay apart for dbUpdate.
+                _d.did = i;
                 xmlData += "\t\t<did>" + i.ToString() + "</did>" + System.Environment.NewLine;
                 xmlData += "\t\t<guid>" + _d.guid.ToString() + "</guid>" + System.Environment.NewLine;
                 xmlData += "\t\t<isDelete>" + _d.isDelete.ToString() + "</isDelete>" + System.Environment.NewLine;

@@ -80,6 +80,7 @@ namespace StoryDeadline
             // 
             // timer
             // 
+            this.timer.Enabled = true;
             this.timer.Interval = 60000;
             this.timer.Tick += new System.EventHandler(this.timer_Tick);
             // 

@@ -28,7 +28,15 @@ namespace CodePack
         {
             try
             {
-                Process.Start(strFileName);
+                if (Environment.OSVersion.Platform == PlatformID.Unix)
+                {
+                    // Mono の関連付け起動は実行ファイルとして開こうとするので、xdg-open に渡す
+                    Process.Start(new ProcessStartInfo("xdg-open", "\"" + strFileName + "\"") { UseShellExecute = false });
+                }
+                else
+                {
+                    Process.Start(strFileName);
+                }
             }
             catch (Exception e)
             {

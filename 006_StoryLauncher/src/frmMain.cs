@@ -411,7 +411,7 @@ namespace StoryLauncher
                     // The jump tasks set no ApplicationPath, so choosing one starts this program
                     // with the story path as an argument, and this opens that file with its
                     // associated program.
-                    Process.Start(str);
+                    CodePack.CCodePack.shell(str);
                 }
             }
         }
@@ -585,7 +585,7 @@ namespace StoryLauncher
                 // 起動処理
                 CLauncherData dd = (CLauncherData)items[0].Tag;
                 // This opens the story with the program associated with its file type.
-                Process.Start(dd.storyFileName);
+                CodePack.CCodePack.shell(dd.storyFileName);
             }
 
         }
@@ -603,7 +603,7 @@ namespace StoryLauncher
         /// </summary>
         private void menuSupporter_Click(object sender, EventArgs e)
         {
-            Process.Start(@"https://developer.example/soft/StoryEditor/StoryDonation.php");
+            CodePack.CCodePack.shell(@"https://developer.example/soft/StoryEditor/StoryDonation.php");
         }
 
         /// <summary>
@@ -611,7 +611,7 @@ namespace StoryLauncher
         /// </summary>
         private void menuNewApplitacion_Click(object sender, EventArgs e)
         {
-            Process.Start(@"https://developer.example/soft/StoryEditor/");
+            CodePack.CCodePack.shell(@"https://developer.example/soft/StoryEditor/");
         }
 
         /// <summary>
@@ -619,7 +619,7 @@ namespace StoryLauncher
         /// </summary>
         private void menuDeveloper_Click(object sender, EventArgs e)
         {
-            Process.Start(@"https://developer.example/blog/");
+            CodePack.CCodePack.shell(@"https://developer.example/blog/");
         }
 
         /// <summary>
@@ -627,7 +627,7 @@ namespace StoryLauncher
         /// </summary>
         private void menuContact_Click(object sender, EventArgs e)
         {
-            Process.Start(@"https://developer.example/soft/help/StoryEditor/support/");
+            CodePack.CCodePack.shell(@"https://developer.example/soft/help/StoryEditor/support/");
         }
 
         /// <summary>

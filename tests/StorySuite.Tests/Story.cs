@@ -20,10 +20,7 @@ namespace StorySuite.Tests
 
         static Story()
         {
-            // Plug-in INI files and settings go to a folder of the test run, not the user's.
-            string data = Path.Combine(Path.GetTempPath(), "StorySuiteTests-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(data);
-            Environment.SetEnvironmentVariable("XDG_DATA_HOME", data);
+            Sandbox.Init();
         }
 
         /// <summary>第一章 (Story) with 第一話 (Story) and 設定メモ (Memo) under it.</summary>

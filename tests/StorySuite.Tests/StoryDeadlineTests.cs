@@ -148,6 +148,7 @@ namespace StorySuite.Tests
 
             main = Start(data);
             Assert.Equal(new[] { "二つ目（改）", "三つ目 & <x>" }, Forms.Rows(main).Select(r => r[0]));
+            Assert.True(((Timer)Forms.Field(main, "timer")).Enabled);
             Assert.Equal(new Size(900, 520), main.Size);
             Assert.Equal(210, Forms.List(main).Columns[0].Width);
             main.Close();

@@ -131,7 +131,7 @@ namespace StorySuite.Tests
         }
 
         [Fact]
-        public void TheDateTimerFollowsTheSettingAndSelectingShowsTheFile()
+        public void TheDateTimerFollowsTheSettingSelectingShowsTheFileAndAboutTheProgram()
         {
             StoryLauncher.frmMain main = Start();
             using (new DialogDriver().On(f => f is frmOption, f =>
@@ -148,6 +148,17 @@ namespace StorySuite.Tests
             StatusStrip status = DialogDriver.Find<StatusStrip>(main, "statusStrip1");
             Assert.Equal(Path.Combine(folder, "sub", "古い話.sep"), status.Items[0].Text);
             Assert.Equal(File.GetLastWriteTime(Path.Combine(folder, "sub", "古い話.sep")).ToString("yyyy/MM/dd HH:mm:ss"), status.Items[1].Text);
+
+            string title = null;
+            using (new DialogDriver().On(f => f is StoryLauncher.frmAbout, f =>
+            {
+                title = DialogDriver.Find<Label>(f, "labelTitle").Text;
+                DialogDriver.Click(f, "OK");
+            }))
+            {
+                Forms.Menu(main, "menuAbout").PerformClick();
+            }
+            Assert.Equal("Story Launcher", title);
             main.Close();
         }
 

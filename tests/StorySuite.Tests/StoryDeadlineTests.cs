@@ -26,7 +26,7 @@ namespace StorySuite.Tests
         }
 
         /// <summary>Starts the program's main window on a data file, as Program.Main does.</summary>
-        public static StoryDeadline.frmMain Start(string xmlFileName)
+        internal static StoryDeadline.frmMain Start(string xmlFileName)
         {
             Settings.Default.xmlFileName = xmlFileName;
             var main = new StoryDeadline.frmMain();
@@ -35,7 +35,7 @@ namespace StorySuite.Tests
             return main;
         }
 
-        public static void Register(Form main, string menu, string name, int goal, DateTime first, DateTime last, DateTime hell, Action<Form> more = null)
+        internal static void Register(Form main, string menu, string name, int goal, DateTime first, DateTime last, DateTime hell, Action<Form> more = null)
         {
             using (var driver = new DialogDriver().On(f => f is frmRegist, f =>
             {

@@ -4,7 +4,6 @@ using System.Text;
 using System.Windows.Forms;
 using CodePack;
 using CPlugIn2;
-using PdfSharpCore.Drawing;
 using PdfSharpCore.Pdf;
 using PdfSharpCore.Utils;
 using StoryEditorCore;

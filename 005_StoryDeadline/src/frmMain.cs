@@ -751,8 +751,10 @@ namespace StoryDeadline
             // load.
             Settings.Default.frmMain_isDelete = _bAllView;
 
-            Settings.Default.frmMainSize = this.Size;
-            Settings.Default.frmMainPoint = this.Location;
+            // 最小化中は、元に戻した時の位置と大きさを保存する
+            Rectangle bounds = this.WindowState == FormWindowState.Minimized ? this.RestoreBounds : this.Bounds;
+            Settings.Default.frmMainSize = bounds.Size;
+            Settings.Default.frmMainPoint = bounds.Location;
             Settings.Default.Save();
         }
 

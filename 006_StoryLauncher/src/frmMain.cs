@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.Drawing;
@@ -121,6 +122,29 @@ namespace StoryLauncher
         }
 
         /// <summary>
+        /// フォルダとサブフォルダからstoryファイルを集める。読めないフォルダは飛ばす。
+        /// </summary>
+        /// <param name="dir">フォルダ</param>
+        /// <returns>見つかったファイル</returns>
+        private static List<FileInfo> getStoryFiles(DirectoryInfo dir)
+        {
+            List<FileInfo> files = new List<FileInfo>();
+            try
+            {
+                files.AddRange(dir.GetFiles("*.sep"));
+                foreach (DirectoryInfo sub in dir.GetDirectories())
+                {
+                    files.AddRange(getStoryFiles(sub));
+                }
+            }
+            catch
+            {
+                // 読めないフォルダは飛ばして、残りのフォルダを探す
+            }
+            return files;
+        }
+
+        /// <summary>
         /// フォルダからstoryファイルを見つけてジャンプアイテムのリストを作成する
         /// </summary>
         /// <param name="jumpItems">配列で返す</param>
@@ -146,10 +170,9 @@ namespace StoryLauncher
                     DirectoryInfo dir = new DirectoryInfo(folderName);
                     int n;
 
-                    // EnumerateFiles reads lazily. If a subfolder cannot be read partway through,
-                    // the catch below ends the scan, and the files already collected are still
-                    // returned.
-                    foreach (var f in dir.EnumerateFiles("*.sep", SearchOption.AllDirectories))
+                    // A subfolder that cannot be read is skipped by getStoryFiles, and the scan
+                    // goes on with the other folders.
+                    foreach (var f in getStoryFiles(dir))
                     {
                         // IndexOf is case-sensitive and searches the whole path, so a file under
                         // any folder whose name contains "backup" is skipped. "loadBackup" needs
@@ -476,8 +499,10 @@ namespace StoryLauncher
         /// </summary>
         private void frmMain_FormClosed(object sender, FormClosedEventArgs e)
         {
-            StoryLauncher.Properties.Settings.Default.frmMainSize = this.Size;
-            StoryLauncher.Properties.Settings.Default.frmMainPoint = this.Location;
+            // 最小化中は、元に戻した時の位置と大きさを保存する
+            Rectangle bounds = this.WindowState == FormWindowState.Minimized ? this.RestoreBounds : this.Bounds;
+            StoryLauncher.Properties.Settings.Default.frmMainSize = bounds.Size;
+            StoryLauncher.Properties.Settings.Default.frmMainPoint = bounds.Location;
             StoryLauncher.Properties.Settings.Default.colName = this.colName.Width;
             StoryLauncher.Properties.Settings.Default.colNo = this.colNo.Width;
             StoryLauncher.Properties.Settings.Default.colLastDate = this.colLastDate.Width;

@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using StoryLauncher;
 using StoryLauncher.Properties;
@@ -88,6 +89,34 @@ namespace StorySuite.Tests
             Assert.Equal(Color.DarkRed, Forms.List(main).Items.Cast<ListViewItem>().Single(i => i.SubItems[2].Text == "古い話").ForeColor);
             Assert.Contains("JumpTask: 古い話 | " + Path.Combine(folder, "sub", "古い話.sep"), output.ToString());
             Assert.DoesNotContain("控え", output.ToString());
+            main.Close();
+        }
+
+        [DllImport("libc")]
+        private static extern int seteuid(uint euid);
+
+        [Fact]
+        public void AFolderThatCannotBeReadIsSkippedAndTheScanGoesOn()
+        {
+            string[] pair = { Path.Combine(folder, "p"), Path.Combine(folder, "q") };
+            Array.ForEach(pair, d => Directory.CreateDirectory(d));
+            // The folder read first is locked, so a scan that stops there misses the story in the other.
+            string[] order = Directory.GetDirectories(folder).Where(pair.Contains).ToArray();
+            Story(Path.Combine(order[1], "奥の話.sep"), 3);
+            System.Diagnostics.Process.Start("chmod", "000 \"" + order[0] + "\"").WaitForExit();
+            // root reads any folder, so the start runs as another user.
+            seteuid(65534);
+            StoryLauncher.frmMain main;
+            try
+            {
+                main = Start();
+            }
+            finally
+            {
+                seteuid(0);
+                System.Diagnostics.Process.Start("chmod", "755 \"" + order[0] + "\"").WaitForExit();
+            }
+            Assert.Contains("奥の話", Titles(main));
             main.Close();
         }
 

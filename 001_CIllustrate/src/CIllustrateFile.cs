@@ -42,8 +42,10 @@ namespace CIllustrate
 		///<summary>コンフィグ。</summary>
 		public DialogResult config(string strDllFileName)
 		{
-			var r = new frmConfig(strDllFileName);
-			return r.ShowDialog();
+			using (var r = new frmConfig(strDllFileName))
+			{
+				return r.ShowDialog();
+			}
 		}
 		///<summary>コンフィグ。</summary>
 		public ToolStripMenuItem configMenu(string strDllFileName)

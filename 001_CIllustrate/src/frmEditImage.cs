@@ -102,8 +102,13 @@ namespace CIllustrate
 							pImage.imageNmae = fileName;
 						}
 					}
-					System.Drawing.Image image = System.Drawing.Image.FromFile(strImageFileName);
-					pictureBox.Image = image;
+					// 写しを表示してファイルを閉じ、前の画像は解放する
+					System.Drawing.Image old = pictureBox.Image;
+					using (System.Drawing.Image image = System.Drawing.Image.FromFile(strImageFileName))
+					{
+						pictureBox.Image = new System.Drawing.Bitmap(image);
+					}
+					old?.Dispose();
 				}
 				catch
 				{

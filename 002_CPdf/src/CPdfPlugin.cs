@@ -52,16 +52,19 @@ namespace CPdf
         //　◇実行
         public CStoryEditorPlugin2 run(CStoryEditorPlugin2 mPluginData)
         {
-            var frmMain = new frmMain(mPluginData);
-            var dmRetult = frmMain.ShowDialog();
-            // The form's data is read only after ShowDialog returns, so it reflects what the user
-            // left in the dialog.
-            var mReceiptPluginData = frmMain.getPluginData();
-            // The dialog's exit result is stored on the returned data so the editor can tell
-            // whether the export was confirmed or cancelled; it is read after getPluginData so it
-            // overrides whatever that object held.
-            mReceiptPluginData.result = dmRetult;
-            return mReceiptPluginData;
+            // The form is disposed when run returns, so its window handles are released.
+            using (var frmMain = new frmMain(mPluginData))
+            {
+                var dmRetult = frmMain.ShowDialog();
+                // The form's data is read only after ShowDialog returns, so it reflects what the user
+                // left in the dialog.
+                var mReceiptPluginData = frmMain.getPluginData();
+                // The dialog's exit result is stored on the returned data so the editor can tell
+                // whether the export was confirmed or cancelled; it is read after getPluginData so it
+                // overrides whatever that object held.
+                mReceiptPluginData.result = dmRetult;
+                return mReceiptPluginData;
+            }
         }
     }
 }

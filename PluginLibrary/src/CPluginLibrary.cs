@@ -38,8 +38,10 @@ namespace PluginLibrary
         /// <param name="strIconFile">DLLと同じフォルダにあるアイコンファイル名</param>
         public DialogResult showAbout(string strDllFileName, string strTitle, string strIconFile)
         {
-            frmAbout f = new frmAbout(strDllFileName, strTitle, getIcon(strDllFileName, strIconFile));
-            return f.ShowDialog();
+            using (frmAbout f = new frmAbout(strDllFileName, strTitle, getIcon(strDllFileName, strIconFile)))
+            {
+                return f.ShowDialog();
+            }
         }
 
         /// <summary>

@@ -46,14 +46,15 @@ namespace CText {
 		}
 		// プラグイン実行　●クラス[CTextFile]のメソッド
 		public CStoryEditorPlugin2 run( CStoryEditorPlugin2 mPluginData) {
-			// The form is modal, so run returns only after the user closes it.
-			frmMain mForm = new frmMain( mPluginData);
-			DialogResult mDResult = mForm.ShowDialog();
-			CStoryEditorPlugin2 mDataPlugin2 = mForm.getPluginData();
-			// The form's close result is copied onto the returned data so the host can see how the
-			// dialog ended.
-			mDataPlugin2.result = mDResult;
-			return mDataPlugin2;
+			// The form is modal, so run returns only after the user closes it, and then disposes it.
+			using ( frmMain mForm = new frmMain( mPluginData)) {
+				DialogResult mDResult = mForm.ShowDialog();
+				CStoryEditorPlugin2 mDataPlugin2 = mForm.getPluginData();
+				// The form's close result is copied onto the returned data so the host can see how the
+				// dialog ended.
+				mDataPlugin2.result = mDResult;
+				return mDataPlugin2;
+			}
 		}
 	}
 }

@@ -278,12 +278,12 @@ namespace CText
 				
 				try {
 					// An empty or invalid path throws here and shows the failure message. The file
-					// is overwritten (append is false) in Shift_JIS.
-					StreamWriter mWrite = new StreamWriter( pFileName, false , Encoding.GetEncoding("shift_jis"));
-					mWrite.Write( strBody);
-					mWrite.Flush();
-					mWrite.Close();
-					mWrite.Dispose();
+					// is overwritten (append is false) in Shift_JIS, and closed even when writing fails.
+					using ( StreamWriter mWrite = new StreamWriter( pFileName, false , Encoding.GetEncoding("shift_jis"))) {
+						mWrite.Write( strBody);
+						mWrite.Flush();
+						mWrite.Close();
+					}
 					MessageBox.Show( "エクスポートが正常に終了しました。", "エクスポート");
 				}
 				catch {

@@ -14,7 +14,7 @@ namespace CIllustrate
 		/// <summary>イメージファイル名。</summary>
 		public string imageFileName { get; set; }
 		/// <summary>イメージ名称。</summary>
-		public string imageNmae { get; set; }
+		public string imageName { get; set; }
 		/// <summary>IniNode。</summary>
 		public IniFile iniNode { get; set; }
 		/// <summary>ListViewItem。</summary>

@@ -93,13 +93,13 @@ namespace CIllustrate
 							if (text2 != "")
 							{
 								txtImageName.Text = text2;
-								pImage.imageNmae = text2;
+								pImage.imageName = text2;
 							}
 						}
 						else
 						{
 							txtImageName.Text = fileName;
-							pImage.imageNmae = fileName;
+							pImage.imageName = fileName;
 						}
 					}
 					// 写しを表示してファイルを閉じ、前の画像は解放する
@@ -162,7 +162,7 @@ namespace CIllustrate
 			frmInit();
 			bEvent = true;
 			txtImageFileName.Text = pImage.imageFileName;
-			txtImageName.Text = pImage.imageNmae;
+			txtImageName.Text = pImage.imageName;
 			checkImage(pImage.imageFileName);
 			bEvent = false;
 			if (bEdit)
@@ -219,7 +219,7 @@ namespace CIllustrate
 				// but no name is stored for it, the name stays empty.
 				txtImageName.Text = "";
 				pImage.imageFileName = openFileDialog.FileName;
-				pImage.imageNmae = "";
+				pImage.imageName = "";
 				checkImage(openFileDialog.FileName);
 				bEvent = false;
 			}
@@ -271,7 +271,7 @@ namespace CIllustrate
 		{
 			// Every change, including ones made in code, goes straight into pImage, which btnSave
 			// hands to pMain.saveImage.
-			pImage.imageNmae = txtImageName.Text;
+			pImage.imageName = txtImageName.Text;
 		}
 
 		protected override void Dispose(bool disposing)

@@ -103,7 +103,7 @@ namespace CIllustrate
 			{
 				File.Copy(pImage.imageFileName, text, true);
 			}
-			iniNode["Image", fileName] = pImage.imageNmae;
+			iniNode["Image", fileName] = pImage.imageName;
 			loadImages();
 		}
 
@@ -131,7 +131,7 @@ namespace CIllustrate
 			cImageData.pData = pData;
 			cImageData.iniNode = iniNode;
 			cImageData.imageFileName = "";
-			cImageData.imageNmae = "";
+			cImageData.imageName = "";
 			frmEditImage frmEditImage = new frmEditImage(cImageData, this, false);
 			frmEditImage.ShowDialog();
 		}
@@ -148,7 +148,7 @@ namespace CIllustrate
 			cImageData.pData = pData;
 			cImageData.iniNode = iniNode;
 			cImageData.imageFileName = (string)item.Tag;
-			cImageData.imageNmae = item.Text;
+			cImageData.imageName = item.Text;
 			cImageData.item = item;
 			frmEditImage frmEditImage = new frmEditImage(cImageData, this, true);
 			frmEditImage.ShowDialog();

@@ -21,17 +21,13 @@ namespace CPdf
 
         public DialogResult config(string strDllFileName)
         {
-            var iStoryEditorEditPluginProcessing = new CPluginLibrary();
-            var dmRetult = iStoryEditorEditPluginProcessing.showAbout(strDllFileName, "", "pdf.png");
-            return dmRetult;
+            return new CPluginLibrary().showAbout(strDllFileName, "", "pdf.png");
         }
 
         public ToolStripMenuItem configMenu(string strDllFileName)
         {
-            var iStoryEditorEditPluginProcessing = new CPluginLibrary();
-            var tsiMenuItem = iStoryEditorEditPluginProcessing.getMenu("PDF出力", "PDFプラグイン設定",
+            return new CPluginLibrary().getMenu("PDF出力", "PDFプラグイン設定",
                 strDllFileName, "pdf.png");
-            return tsiMenuItem;
         }
 
         //　◇初期化
@@ -43,10 +39,8 @@ namespace CPdf
 
         public ToolStripMenuItem menu(string strDllFileName)
         {
-            var iStoryEditorEditPluginProcessing = new CPluginLibrary();
-            var tsiMenuItem = iStoryEditorEditPluginProcessing.getMenu("PDF出力", "PDFプラグイン",
+            return new CPluginLibrary().getMenu("PDF出力", "PDFプラグイン",
                 strDllFileName, "pdf.png");
-            return tsiMenuItem;
         }
 
         //　◇実行
@@ -55,14 +49,14 @@ namespace CPdf
             // The form is disposed when run returns, so its window handles are released.
             using (var frmMain = new frmMain(mPluginData))
             {
-                var dmRetult = frmMain.ShowDialog();
+                var dmResult = frmMain.ShowDialog();
                 // The form's data is read only after ShowDialog returns, so it reflects what the user
                 // left in the dialog.
                 var mReceiptPluginData = frmMain.getPluginData();
                 // The dialog's exit result is stored on the returned data so the editor can tell
                 // whether the export was confirmed or cancelled; it is read after getPluginData so it
                 // overrides whatever that object held.
-                mReceiptPluginData.result = dmRetult;
+                mReceiptPluginData.result = dmResult;
                 return mReceiptPluginData;
             }
         }

@@ -66,8 +66,8 @@ namespace CPdf
 
         private void btnAbout_Click(object sender, EventArgs e)
         {
-            PluginLibrary.CPluginLibrary wLiblary = new PluginLibrary.CPluginLibrary();
-            wLiblary.showAbout(pData.strDllFileName, "エクスポート-PDF形式", "pdf.png");
+            PluginLibrary.CPluginLibrary wLibrary = new PluginLibrary.CPluginLibrary();
+            wLibrary.showAbout(pData.strDllFileName, "エクスポート-PDF形式", "pdf.png");
         }
 
         private void btnClose_Click(object sender, EventArgs e)

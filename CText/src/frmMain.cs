@@ -192,8 +192,8 @@ namespace CText
 		// フォームアバウト表示　●クラスfrmMain
 		void btnAbout_Click(object sender, EventArgs e)
 		{
-			PluginLibrary.CPluginLibrary wLiblary = new PluginLibrary.CPluginLibrary();
-			wLiblary.showAbout( pData.strDllFileName, "エクスポート-テキスト形式", "text.png");
+			PluginLibrary.CPluginLibrary wLibrary = new PluginLibrary.CPluginLibrary();
+			wLibrary.showAbout( pData.strDllFileName, "エクスポート-テキスト形式", "text.png");
 		}
 		// フォームクローズ　●クラスfrmMain
 		void btnClose_Click(object sender, EventArgs e)

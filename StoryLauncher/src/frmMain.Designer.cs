@@ -47,7 +47,7 @@ namespace StoryLauncher
             this.menuSetting = new System.Windows.Forms.ToolStripMenuItem();
             this.menuHelp = new System.Windows.Forms.ToolStripMenuItem();
             this.menuSupporter = new System.Windows.Forms.ToolStripMenuItem();
-            this.menuNewApplitacion = new System.Windows.Forms.ToolStripMenuItem();
+            this.menuNewApplication = new System.Windows.Forms.ToolStripMenuItem();
             this.menuDeveloper = new System.Windows.Forms.ToolStripMenuItem();
             this.menuContact = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItem3 = new System.Windows.Forms.ToolStripSeparator();
@@ -188,7 +188,7 @@ namespace StoryLauncher
             // 
             this.menuHelp.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.menuSupporter,
-            this.menuNewApplitacion,
+            this.menuNewApplication,
             this.menuDeveloper,
             this.menuContact,
             this.toolStripMenuItem3,
@@ -204,12 +204,12 @@ namespace StoryLauncher
             this.menuSupporter.Text = "サポーター登録(&D)";
             this.menuSupporter.Click += new System.EventHandler(this.menuSupporter_Click);
             // 
-            // menuNewApplitacion
+            // menuNewApplication
             // 
-            this.menuNewApplitacion.Name = "menuNewApplitacion";
-            this.menuNewApplitacion.Size = new System.Drawing.Size(180, 22);
-            this.menuNewApplitacion.Text = "最新バージョン確認(&S)";
-            this.menuNewApplitacion.Click += new System.EventHandler(this.menuNewApplitacion_Click);
+            this.menuNewApplication.Name = "menuNewApplication";
+            this.menuNewApplication.Size = new System.Drawing.Size(180, 22);
+            this.menuNewApplication.Text = "最新バージョン確認(&S)";
+            this.menuNewApplication.Click += new System.EventHandler(this.menuNewApplication_Click);
             // 
             // menuDeveloper
             // 
@@ -301,7 +301,7 @@ namespace StoryLauncher
         private System.Windows.Forms.ToolStripMenuItem menuOption;
         private System.Windows.Forms.ToolStripMenuItem menuSetting;
         private System.Windows.Forms.ToolStripMenuItem menuHelp;
-        private System.Windows.Forms.ToolStripMenuItem menuNewApplitacion;
+        private System.Windows.Forms.ToolStripMenuItem menuNewApplication;
         private System.Windows.Forms.ToolStripMenuItem menuDeveloper;
         private System.Windows.Forms.ToolStripMenuItem menuContact;
         private System.Windows.Forms.ToolStripMenuItem menuSupporter;

@@ -634,7 +634,7 @@ namespace StoryLauncher
         /// <summary>
         /// 最新バージョンの表示
         /// </summary>
-        private void menuNewApplitacion_Click(object sender, EventArgs e)
+        private void menuNewApplication_Click(object sender, EventArgs e)
         {
             CodePack.CCodePack.shell(@"https://developer.example/soft/StoryEditor/");
         }

@@ -41,9 +41,9 @@ namespace CIllustrate
 
 		private void frmConfig_Load(object sender, EventArgs e)
 		{
-			string text = CCodePack.localApplicationDataPath + "\\velroro.biz\\StoryEditor\\plugin\\CIllustrate.ini";
-			Directory.CreateDirectory(Path.GetDirectoryName(text));
-			ini = new IniFile(text);
+			string iniFileName = CCodePack.localApplicationDataPath + "\\velroro.biz\\StoryEditor\\plugin\\CIllustrate.ini";
+			Directory.CreateDirectory(Path.GetDirectoryName(iniFileName));
+			ini = new IniFile(iniFileName);
 			// Only the exact value "1" turns the option on; a missing key or any other value
 			// leaves the box unchecked.
 			if (ini["config", "iniNodeOpen"] == "1")

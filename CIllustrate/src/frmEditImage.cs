@@ -46,27 +46,27 @@ namespace CIllustrate
 
 		/// <summary>
 		/// Reads "X,Y" from the shared "frmMain" key. Empty or malformed text falls back to 0. For
-		/// example, "120,80" gives (120,80), and "120" gives (120,0) because num is set before the
+		/// example, "120,80" gives (120,80), and "120" gives (120,0) because x is set before the
 		/// second parse throws.
 		/// </summary>
 		private void frmInit()
 		{
-			string text = iniParent["frmMain", "Location"];
-			int num = 0;
-			int num2 = 0;
-			if (text != "")
+			string location = iniParent["frmMain", "Location"];
+			int x = 0;
+			int y = 0;
+			if (location != "")
 			{
-				string[] array = text.Split(',');
+				string[] positions = location.Split(',');
 				try
 				{
-					num = int.Parse(array[0]);
-					num2 = int.Parse(array[1]);
+					x = int.Parse(positions[0]);
+					y = int.Parse(positions[1]);
 				}
 				catch
 				{
 				}
 			}
-			base.Location = new System.Drawing.Point(num, num2);
+			base.Location = new System.Drawing.Point(x, y);
 		}
 
 		/// <summary>
@@ -83,17 +83,17 @@ namespace CIllustrate
 				try
 				{
 					string fileName = Path.GetFileName(strImageFileName);
-					string text = Path.GetDirectoryName(pImage.pData.strXmlFileName) + "\\" + fileName;
+					string savedFileName = Path.GetDirectoryName(pImage.pData.strXmlFileName) + "\\" + fileName;
 					if (!bEdit)
 					{
-						if (File.Exists(text))
+						if (File.Exists(savedFileName))
 						{
 							MessageBox.Show("同名のファイルが既に保存されています。上書き処理になります。" + Environment.NewLine + "登録時に画像が上書き処理されます。", "イラスト管理", MessageBoxButtons.OK);
-							string text2 = pImage.iniNode["Image", fileName];
-							if (text2 != "")
+							string savedName = pImage.iniNode["Image", fileName];
+							if (savedName != "")
 							{
-								txtImageName.Text = text2;
-								pImage.imageName = text2;
+								txtImageName.Text = savedName;
+								pImage.imageName = savedName;
 							}
 						}
 						else
@@ -138,10 +138,10 @@ namespace CIllustrate
 		{
 			// Only the first dropped item is used. A folder or a missing path gives null, which
 			// checkImage treats as not found.
-			string[] array = (string[])e.Data.GetData(DataFormats.FileDrop);
-			if (File.Exists(array[0]))
+			string[] files = (string[])e.Data.GetData(DataFormats.FileDrop);
+			if (File.Exists(files[0]))
 			{
-				return array[0];
+				return files[0];
 			}
 			return null;
 		}
@@ -156,9 +156,9 @@ namespace CIllustrate
 
 		private void frmEditImage_Load(object sender, EventArgs e)
 		{
-			string text = CCodePack.localApplicationDataPath + "\\velroro.biz\\StoryEditor\\plugin\\CIllustrate.ini";
-			Directory.CreateDirectory(Path.GetDirectoryName(text));
-			iniParent = new IniFile(text);
+			string iniFileName = CCodePack.localApplicationDataPath + "\\velroro.biz\\StoryEditor\\plugin\\CIllustrate.ini";
+			Directory.CreateDirectory(Path.GetDirectoryName(iniFileName));
+			iniParent = new IniFile(iniFileName);
 			frmInit();
 			bEvent = true;
 			txtImageFileName.Text = pImage.imageFileName;
@@ -237,13 +237,13 @@ namespace CIllustrate
 
 		private void pictureBox_DragDrop(object sender, DragEventArgs e)
 		{
-			string text2 = getFileNameToDragEvent(e);
+			string fileName = getFileNameToDragEvent(e);
 			bEvent = true;
 			// The image is checked before the text is set, and bEvent stops TextChanged from
 			// checking it again.
-			pImage.imageFileName = text2;
-			checkImage(text2);
-			txtImageFileName.Text = text2;
+			pImage.imageFileName = fileName;
+			checkImage(fileName);
+			txtImageFileName.Text = fileName;
 			bEvent = false;
 		}
 
@@ -251,12 +251,12 @@ namespace CIllustrate
 		{
 			if (!bEvent)
 			{
-				string text = txtImageFileName.Text;
+				string fileName = txtImageFileName.Text;
 				// Partial paths typed into the box are ignored until they name an existing file.
-				if (File.Exists(text))
+				if (File.Exists(fileName))
 				{
-					pImage.imageFileName = text;
-					checkImage(text);
+					pImage.imageFileName = fileName;
+					checkImage(fileName);
 				}
 			}
 		}

@@ -38,8 +38,8 @@ namespace CIllustrate
 			InitializeComponent();
 			pData = (CStoryEditorPlugin2)appData;
 			// ノードごとのINIファイルは、本文ファイル名の拡張子をiniにしたもの（物語ファイルと同じフォルダ）。
-			string text = Path.Combine(Path.GetDirectoryName(pData.strXmlFileName), Path.ChangeExtension(pData.strNodeFileName, ".ini"));
-			iniNode = new IniFile(text);
+			string iniNodeFileName = Path.Combine(Path.GetDirectoryName(pData.strXmlFileName), Path.ChangeExtension(pData.strNodeFileName, ".ini"));
+			iniNode = new IniFile(iniNodeFileName);
 		}
 
 		/// <summary>
@@ -47,22 +47,22 @@ namespace CIllustrate
 		/// </summary>
 		private void frmInit()
 		{
-			string text = ini["frmMain", "Location"];
-			int num = 0;
-			int num2 = 0;
-			if (text != "")
+			string location = ini["frmMain", "Location"];
+			int x = 0;
+			int y = 0;
+			if (location != "")
 			{
-				string[] array = text.Split(',');
+				string[] positions = location.Split(',');
 				try
 				{
-					num = int.Parse(array[0]);
-					num2 = int.Parse(array[1]);
+					x = int.Parse(positions[0]);
+					y = int.Parse(positions[1]);
 				}
 				catch
 				{
 				}
 			}
-			base.Location = new System.Drawing.Point(num, num2);
+			base.Location = new System.Drawing.Point(x, y);
 		}
 
 		/// <summary>
@@ -97,11 +97,11 @@ namespace CIllustrate
 				return;
 			}
 			string fileName = Path.GetFileName(pImage.imageFileName);
-			string text = Path.Combine(Path.GetDirectoryName(pData.strXmlFileName), fileName);
+			string savedFileName = Path.Combine(Path.GetDirectoryName(pData.strXmlFileName), fileName);
 			// 編集時は保存済みのファイルそのものなので、コピーしない。
-			if (Path.GetFullPath(pImage.imageFileName) != Path.GetFullPath(text))
+			if (Path.GetFullPath(pImage.imageFileName) != Path.GetFullPath(savedFileName))
 			{
-				File.Copy(pImage.imageFileName, text, true);
+				File.Copy(pImage.imageFileName, savedFileName, true);
 			}
 			iniNode["Image", fileName] = pImage.imageName;
 			loadImages();
@@ -109,9 +109,9 @@ namespace CIllustrate
 
 		private void frmMain_Load(object sender, EventArgs e)
 		{
-			string text = CCodePack.localApplicationDataPath + "\\velroro.biz\\StoryEditor\\plugin\\CIllustrate.ini";
-			Directory.CreateDirectory(Path.GetDirectoryName(text));
-			ini = new IniFile(text);
+			string iniFileName = CCodePack.localApplicationDataPath + "\\velroro.biz\\StoryEditor\\plugin\\CIllustrate.ini";
+			Directory.CreateDirectory(Path.GetDirectoryName(iniFileName));
+			ini = new IniFile(iniFileName);
 			frmInit();
 			// ノード選択で開いた時は、イラストがある場合だけ表示する。
 			if (loadImages() == 0 && !pData.bMenu)
@@ -132,8 +132,8 @@ namespace CIllustrate
 			cImageData.iniNode = iniNode;
 			cImageData.imageFileName = "";
 			cImageData.imageName = "";
-			frmEditImage frmEditImage = new frmEditImage(cImageData, this, false);
-			frmEditImage.ShowDialog();
+			frmEditImage f = new frmEditImage(cImageData, this, false);
+			f.ShowDialog();
 		}
 
 		private void btnEdit_Click(object sender, EventArgs e)
@@ -150,8 +150,8 @@ namespace CIllustrate
 			cImageData.imageFileName = (string)item.Tag;
 			cImageData.imageName = item.Text;
 			cImageData.item = item;
-			frmEditImage frmEditImage = new frmEditImage(cImageData, this, true);
-			frmEditImage.ShowDialog();
+			frmEditImage f = new frmEditImage(cImageData, this, true);
+			f.ShowDialog();
 		}
 
 		private void btnClose_Click(object sender, EventArgs e)

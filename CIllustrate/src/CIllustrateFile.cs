@@ -29,12 +29,9 @@ namespace CIllustrate
 		{
 			get
 			{
-				var iniNodeOpen = ini["config", "iniNodeOpen"];
-				var isNodeOpen = false;
 				// Only the exact string "1" turns expansion on; a missing key, "0", "true" or any
 				// other value leaves nodes collapsed.
-				if (iniNodeOpen == "1") isNodeOpen = true;
-				return isNodeOpen;
+				return ini["config", "iniNodeOpen"] == "1";
 			}
 		}
 		///<summary>コンフィグ。</summary>
@@ -68,10 +65,8 @@ namespace CIllustrate
 		{
 			// Hands back the same object passed to frmMain, so edits the form makes to it are
 			// visible to the caller.
-			var pData = mPluginData;
-			var f = new frmMain(pData);
-			f.Show();
-			return pData;
+			new frmMain(mPluginData).Show();
+			return mPluginData;
 		}
 	}
 }

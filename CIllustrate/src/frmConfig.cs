@@ -29,8 +29,7 @@ namespace CIllustrate
 
 		private void btnAbout_Click(object sender, EventArgs e)
 		{
-			CPluginLibrary cPluginLibrary = new CPluginLibrary();
-			cPluginLibrary.showAbout(strDllFileName, "プラグイン-イラスト管理", "Illustrate.png");
+			new CPluginLibrary().showAbout(strDllFileName, "プラグイン-イラスト管理", "Illustrate.png");
 		}
 
 		private void btnClose_Click(object sender, EventArgs e)

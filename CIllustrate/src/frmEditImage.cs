@@ -146,11 +146,11 @@ namespace CIllustrate
 			return null;
 		}
 
-		public frmEditImage(object appData, object appForm, bool appLock)
+		public frmEditImage(CImageData appData, frmMain appForm, bool appLock)
 		{
 			InitializeComponent();
-			pImage = (CImageData)appData;
-			pMain = (frmMain)appForm;
+			pImage = appData;
+			pMain = appForm;
 			bEdit = appLock;
 		}
 

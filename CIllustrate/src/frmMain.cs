@@ -33,10 +33,10 @@ namespace CIllustrate
 
 		private Button btnClose;
 
-		public frmMain(object appData)
+		public frmMain(CStoryEditorPlugin2 appData)
 		{
 			InitializeComponent();
-			pData = (CStoryEditorPlugin2)appData;
+			pData = appData;
 			// ノードごとのINIファイルは、本文ファイル名の拡張子をiniにしたもの（物語ファイルと同じフォルダ）。
 			string iniNodeFileName = Path.Combine(Path.GetDirectoryName(pData.strXmlFileName), Path.ChangeExtension(pData.strNodeFileName, ".ini"));
 			iniNode = new IniFile(iniNodeFileName);

@@ -31,10 +31,10 @@ namespace CPdf
         private System.Windows.Forms.Button btnAbout;
         private System.Windows.Forms.Button btnRun;
 
-        public frmMain(object mStoryEditorPlugin2)
+        public frmMain(CStoryEditorPlugin2 mStoryEditorPlugin2)
         {
             InitializeComponent();
-            pData = (CStoryEditorPlugin2)mStoryEditorPlugin2;
+            pData = mStoryEditorPlugin2;
 
             string iniFilePath = CCodePack.localApplicationDataPath + "\\velroro.biz\\StoryEditor\\plugin\\CPdf.ini";
             Directory.CreateDirectory(Path.GetDirectoryName(iniFilePath));
@@ -66,8 +66,7 @@ namespace CPdf
 
         private void btnAbout_Click(object sender, EventArgs e)
         {
-            PluginLibrary.CPluginLibrary wLibrary = new PluginLibrary.CPluginLibrary();
-            wLibrary.showAbout(pData.strDllFileName, "エクスポート-PDF形式", "pdf.png");
+            new PluginLibrary.CPluginLibrary().showAbout(pData.strDllFileName, "エクスポート-PDF形式", "pdf.png");
         }
 
         private void btnClose_Click(object sender, EventArgs e)

@@ -16,7 +16,7 @@ namespace CPlugIn2
         /// <summary>
         /// Returns the data object, whose result field carries the dialog outcome.
         /// </summary>
-        CPlugIn2.CStoryEditorPlugin2 run(CStoryEditorPlugin2 mPluginData);
+        CStoryEditorPlugin2 run(CStoryEditorPlugin2 mPluginData);
         DialogResult config(string strDllFileName);
         /// <summary>
         /// Reports whether the add-on offers a settings dialog.

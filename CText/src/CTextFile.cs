@@ -27,13 +27,11 @@ namespace CText {
 
 		// 設定メニュー実行　●クラス[CTextFile]のメソッド
 		public DialogResult config( string strDllFileName) {
-			PluginLibrary.CPluginLibrary library = new PluginLibrary.CPluginLibrary();
-			return library.showAbout( strDllFileName, "", "text.png");
+			return new PluginLibrary.CPluginLibrary().showAbout( strDllFileName, "", "text.png");
 		}
 		// 設定メニュー取得　●クラス[CTextFile]のメソッド
 		public ToolStripMenuItem configMenu( string strDllFileName) {
-			PluginLibrary.CPluginLibrary library = new PluginLibrary.CPluginLibrary();
-			return library.getMenu( "テキスト出力", "テキスト形式出力設定", strDllFileName, "text.png");
+			return new PluginLibrary.CPluginLibrary().getMenu( "テキスト出力", "テキスト形式出力設定", strDllFileName, "text.png");
 		}
 		// プラグイン初期化　●クラス[CTextFile]のメソッド
 		public bool init( string strDllFileName) {
@@ -41,8 +39,7 @@ namespace CText {
 		}
 		// プラグインノードメニュー取得　●クラス[CTextFile]のメソッド
 		public ToolStripMenuItem menu( string strDllFileName) {
-			PluginLibrary.CPluginLibrary library = new PluginLibrary.CPluginLibrary();
-			return library.getMenu( "テキスト出力", "テキスト形式出力", strDllFileName, "text.png");
+			return new PluginLibrary.CPluginLibrary().getMenu( "テキスト出力", "テキスト形式出力", strDllFileName, "text.png");
 		}
 		// プラグイン実行　●クラス[CTextFile]のメソッド
 		public CStoryEditorPlugin2 run( CStoryEditorPlugin2 mPluginData) {

@@ -158,13 +158,13 @@ namespace CText
 			return pData;
 		}
 		// 初期化処理　●クラスfrmMain：コンストラクタ
-		public frmMain( object mStoryEditorPlugin2)
+		public frmMain( CStoryEditorPlugin2 mStoryEditorPlugin2)
 		{
 			// 画性初期化
 			this.InitializeComponent();
 			
 			// プラグインデータ取得
-			this.pData = ( CStoryEditorPlugin2)mStoryEditorPlugin2;
+			this.pData = mStoryEditorPlugin2;
 			
 			// The folder is created first so the INI file can be written. CreateDirectory does
 			// nothing if the folder already exists.
@@ -192,8 +192,7 @@ namespace CText
 		// フォームアバウト表示　●クラスfrmMain
 		void btnAbout_Click(object sender, EventArgs e)
 		{
-			PluginLibrary.CPluginLibrary wLibrary = new PluginLibrary.CPluginLibrary();
-			wLibrary.showAbout( pData.strDllFileName, "エクスポート-テキスト形式", "text.png");
+			new PluginLibrary.CPluginLibrary().showAbout( pData.strDllFileName, "エクスポート-テキスト形式", "text.png");
 		}
 		// フォームクローズ　●クラスfrmMain
 		void btnClose_Click(object sender, EventArgs e)

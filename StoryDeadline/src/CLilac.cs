@@ -73,7 +73,6 @@ namespace StoryDeadline
                 // appending it again.
                 dd.bData = true;
                 Array.Resize(ref _dd, iCount + 1);
-                _dd[iCount] = new CDeadlineData();
                 _dd[iCount] = dd;
             }
             return _dd;
@@ -132,12 +131,12 @@ namespace StoryDeadline
                 xmlData += "\t\t<isDelete>" + _d.isDelete.ToString() + "</isDelete>" + System.Environment.NewLine;
                 xmlData += "\t\t<isStoryFile>" + _d.isStoryFile.ToString() + "</isStoryFile>" + System.Environment.NewLine;
                 // Free-text fields are escaped so characters such as & and < cannot break the XML.
-                xmlData += "\t\t<name>" + SecurityElement.Escape(_d.name.ToString()) + "</name>" + System.Environment.NewLine;
-                xmlData += "\t\t<storyFileName>" + SecurityElement.Escape(_d.storyFileName.ToString()) + "</storyFileName>" + System.Environment.NewLine;
-                xmlData += "\t\t<startNode>" + SecurityElement.Escape(_d.startNode.ToString()) + "</startNode>" + System.Environment.NewLine;
-                xmlData += "\t\t<siteUrl>" + SecurityElement.Escape(_d.siteUrl.ToString()) + "</siteUrl>" + System.Environment.NewLine;
-                xmlData += "\t\t<outline>" + SecurityElement.Escape(_d.outline.ToString()) + "</outline>" + System.Environment.NewLine;
-                xmlData += "\t\t<category>" + SecurityElement.Escape(_d.category.ToString()) + "</category>" + System.Environment.NewLine;
+                xmlData += "\t\t<name>" + SecurityElement.Escape(_d.name) + "</name>" + System.Environment.NewLine;
+                xmlData += "\t\t<storyFileName>" + SecurityElement.Escape(_d.storyFileName) + "</storyFileName>" + System.Environment.NewLine;
+                xmlData += "\t\t<startNode>" + SecurityElement.Escape(_d.startNode) + "</startNode>" + System.Environment.NewLine;
+                xmlData += "\t\t<siteUrl>" + SecurityElement.Escape(_d.siteUrl) + "</siteUrl>" + System.Environment.NewLine;
+                xmlData += "\t\t<outline>" + SecurityElement.Escape(_d.outline) + "</outline>" + System.Environment.NewLine;
+                xmlData += "\t\t<category>" + SecurityElement.Escape(_d.category) + "</category>" + System.Environment.NewLine;
                 xmlData += "\t\t<goalCount>" + _d.goalCount.ToString() + "</goalCount>" + System.Environment.NewLine;
                 // Dates are saved as yyyy/MM/dd, so time of day is dropped, and in a culture whose
                 // date separator is not "/" that character is swapped for it.
@@ -181,9 +180,6 @@ namespace StoryDeadline
                 int i = 0;
                 foreach (XElement _dioLine in _dioList)
                 {
-                    int did = int.Parse(_dioLine.Element("did").Value);
-                    int isDelete = int.Parse(_dioLine.Element("isDelete").Value);
-
                     CDeadlineData _dd = new CDeadlineData();
                     _dd.bData = true;
                     _dd.did = int.Parse(_dioLine.Element("did").Value);
@@ -227,7 +223,6 @@ namespace StoryDeadline
 
 
                     Array.Resize(ref _ret, i + 1);
-                    _ret[i] = new CDeadlineData();
                     _ret[i] = _dd;
 
                     i++;

@@ -264,7 +264,6 @@ namespace StoryLauncher
                         if (n == 1 && _dd[0].bData == false) n = 0;
 
                         Array.Resize<CLauncherData>(ref _dd, n + 1);
-                        _dd[n] = new CLauncherData();
                         // index is the array position at insertion time. It is shown as the ID
                         // column.
                         dataLauncher.index = n;
@@ -325,7 +324,7 @@ namespace StoryLauncher
                             // Days truncates, so a file saved 36 hours ago shows 1. A write time
                             // in the future gives 0 or a negative count. "#,0" adds group
                             // separators, for example 1,234.
-                            strCount = ((TimeSpan)(System.DateTime.Now - lastDate)).Days.ToString("#,0");
+                            strCount = (System.DateTime.Now - lastDate).Days.ToString("#,0");
                             // This is updated only for files that exist. For a missing file the
                             // status bar shows whatever value the entry already held.
                             item.storyWriterDate = lastDate;

@@ -175,36 +175,36 @@ namespace StoryDeadline
             if (xml != null)
             {
                 // A file without a root element makes this line throw.
-                var _dioList = xml.Element("root").Elements("deadline");
+                var _deadlineList = xml.Element("root").Elements("deadline");
 
                 int i = 0;
-                foreach (XElement _dioLine in _dioList)
+                foreach (XElement _deadline in _deadlineList)
                 {
                     CDeadlineData _dd = new CDeadlineData();
                     _dd.bData = true;
-                    _dd.did = int.Parse(_dioLine.Element("did").Value);
-                    _dd.isDelete = int.Parse(_dioLine.Element("isDelete").Value);
+                    _dd.did = int.Parse(_deadline.Element("did").Value);
+                    _dd.isDelete = int.Parse(_deadline.Element("isDelete").Value);
 
-                    _dd.isStoryFile = int.Parse(_dioLine.Element("isStoryFile").Value);
-                    _dd.name = _dioLine.Element("name").Value;
-                    _dd.storyFileName = _dioLine.Element("storyFileName").Value;
-                    _dd.startNode = _dioLine.Element("startNode").Value;
-                    _dd.siteUrl = _dioLine.Element("siteUrl").Value;
-                    _dd.outline = _dioLine.Element("outline").Value;
-                    _dd.category = _dioLine.Element("category").Value;
+                    _dd.isStoryFile = int.Parse(_deadline.Element("isStoryFile").Value);
+                    _dd.name = _deadline.Element("name").Value;
+                    _dd.storyFileName = _deadline.Element("storyFileName").Value;
+                    _dd.startNode = _deadline.Element("startNode").Value;
+                    _dd.siteUrl = _deadline.Element("siteUrl").Value;
+                    _dd.outline = _deadline.Element("outline").Value;
+                    _dd.category = _deadline.Element("category").Value;
 
 
-                    _dd.goalCount = int.Parse(_dioLine.Element("goalCount").Value);
-                    _dd.FirstDeadline = DateTime.Parse(_dioLine.Element("FirstDeadline").Value);
-                    _dd.LastDeadline = DateTime.Parse(_dioLine.Element("LastDeadline").Value);
-                    _dd.HellDeadline = DateTime.Parse(_dioLine.Element("HellDeadline").Value);
+                    _dd.goalCount = int.Parse(_deadline.Element("goalCount").Value);
+                    _dd.FirstDeadline = DateTime.Parse(_deadline.Element("FirstDeadline").Value);
+                    _dd.LastDeadline = DateTime.Parse(_deadline.Element("LastDeadline").Value);
+                    _dd.HellDeadline = DateTime.Parse(_deadline.Element("HellDeadline").Value);
 
-                    _dd.nowCount = int.Parse(_dioLine.Element("lastCount").Value);
+                    _dd.nowCount = int.Parse(_deadline.Element("lastCount").Value);
 
                     try
                     {
                         // Files without startCount still load, with 0.
-                        _dd.startCount = int.Parse(_dioLine.Element("startCount").Value);
+                        _dd.startCount = int.Parse(_deadline.Element("startCount").Value);
                     }
                     catch
                     {
@@ -214,7 +214,7 @@ namespace StoryDeadline
                     try
                     {
                         // Files without guid load with -1, the same value as an unset entry.
-                        _dd.guid = int.Parse(_dioLine.Element("guid").Value);
+                        _dd.guid = int.Parse(_deadline.Element("guid").Value);
                     }
                     catch
                     {

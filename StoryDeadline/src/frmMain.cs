@@ -432,8 +432,8 @@ namespace StoryDeadline
                             System.Uri uri = new System.Uri( ss );
                             // The id is the third path segment: "/a/123" splits into "", "a",
                             // "123", giving 123. A bad guid gives -1.
-                            String[] day = uri.AbsolutePath.Split('/');
-                            dd.guid = Int32.Parse( day[2] );
+                            String[] segments = uri.AbsolutePath.Split('/');
+                            dd.guid = Int32.Parse( segments[2] );
                         }
                         catch
                         {

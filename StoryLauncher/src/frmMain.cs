@@ -477,9 +477,9 @@ namespace StoryLauncher
             this.frmInit();
 
             // initialize
-            CLilac dd = new CLilac();
+            CLilac db = new CLilac();
             // _dd must be non-null before addFileList, which iterates it and reads its Length.
-            _dd = dd.dbSelect();
+            _dd = db.dbSelect();
 
             // This runs before RefreshEx so that stories registered automatically appear in the
             // first drawing.
@@ -688,10 +688,10 @@ namespace StoryLauncher
                 CLauncherData dataLauncher = f.getResult();
 
                 // データベース
-                CLilac dd = new CLilac(this._dd);
+                CLilac db = new CLilac(this._dd);
                 // dbUpdate returns the array to use from now on. It must be assigned back, or the
                 // list keeps the old data.
-                this._dd = dd.dbUpdate(dataLauncher);
+                this._dd = db.dbUpdate(dataLauncher);
 
                 // リスト描画
                 this.RefreshEx();
@@ -730,8 +730,8 @@ namespace StoryLauncher
                         CLauncherData dataLauncher = f.getResult();
 
                         // データベース
-                        CLilac da = new CLilac(this._dd);
-                        this._dd = da.dbUpdate(dataLauncher);
+                        CLilac db = new CLilac(this._dd);
+                        this._dd = db.dbUpdate(dataLauncher);
 
                         // リスト描画
                         this.RefreshEx();

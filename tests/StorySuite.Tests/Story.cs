@@ -8,7 +8,7 @@ using StoryEditorCore;
 namespace StorySuite.Tests
 {
     /// <summary>
-    /// A story file made for a test in its own folder (format of PLAN.md: nested node elements,
+    /// A story file made for a test in its own folder (the story file format: nested node elements,
     /// Shift_JIS body files beside it), and the tree and plug-in data the host builds from it.
     /// </summary>
     public sealed class Story

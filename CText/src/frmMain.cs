@@ -50,10 +50,8 @@ namespace CText
 				string[] positions = wPos.Split( ',');
 				
 				try {
-					{
-						x = int.Parse( positions[0]);
-						y = int.Parse( positions[1]);
-					}
+					x = int.Parse( positions[0]);
+					y = int.Parse( positions[1]);
 				}
 				catch {
 				}

@@ -334,7 +334,7 @@ namespace StoryDeadline
                     else
                     {
                         //すでに締切超え
-                        if ( ( deadlineIndex == 2 ) )
+                        if ( deadlineIndex == 2 )
                         {
                             cc = Color.Red;
                         }
